@@ -1,0 +1,30 @@
+using UnityEngine;
+
+public class Destroy : MonoBehaviour
+{
+	public UnityEngine.UI.Text time;
+	GameObject explosion;
+	Rigidbody rgb;
+	GameObject[] clone;
+
+	// Use this for initialization
+	void Start()
+	{
+		explosion = GameObject.FindGameObjectWithTag("Explosion");
+	}
+
+	/// <summary>
+	/// Marks the run as failed and stores the shown seconds. int.Parse throws if the text is not a
+	/// whole number.
+	/// </summary>
+	public void OnTriggerEnter(Collider coll)
+	{
+		if (coll.gameObject.tag == "Cars")
+		{
+			PlayerPrefs.SetInt("LevelCanvas", 1);
+			int val = int.Parse(time.text);
+			PlayerPrefs.SetInt("Time", val);
+		}
+	}
+
+}
