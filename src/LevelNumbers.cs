@@ -20,7 +20,7 @@ public class LevelNumbers : MonoBehaviour
 	public void setLevelPreference(int number)
 	{
 		num = number;
-		PlayerPrefs.SetInt("LevelNumber", number);
+		PlayerPrefs.SetInt("Level", number);
 	}
 
 	public void getLevelPreference()
