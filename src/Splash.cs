@@ -8,7 +8,7 @@ public class Splash : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		Screen.sleepTimeout = 0;
+		Screen.sleepTimeout = SleepTimeout.NeverSleep;
 		StartCoroutine(WaitForSec());
 	}
 

@@ -14,8 +14,8 @@ public class VehicleSelection : MonoBehaviour
     int vehicleIndex;
     void Start()
     {
-        // Every visit resets SlectedVehicle to 1 and marks car0 as owned.
-        PlayerPrefs.SetInt("SlectedVehicle", 1);
+        // Every visit resets SlectedVehicle to car 0, the car shown, and marks car0 as owned.
+        PlayerPrefs.SetInt("SlectedVehicle", 0);
         cars[0].SetActive(true);
         vehicleIndex = 0;
         PlayerPrefs.SetInt("car" + vehicleIndex, 1);

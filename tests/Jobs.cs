@@ -10,7 +10,7 @@ public class Jobs : Play
     {
         Screen.sleepTimeout = 30;
         Start("Splash");
-        Assert.Equal(0, Screen.sleepTimeout);
+        Assert.Equal(SleepTimeout.NeverSleep, Screen.sleepTimeout);
         Run("wait 2.9");
         Assert.Equal("Splash", Scene);
         Run("wait 0.1");
@@ -126,7 +126,8 @@ public class Jobs : Play
         Run("wait 1.52");
         Assert.Equal(1, Count("ad: banner hidden"));
         Assert.Equal("Test", Scene);
-        Assert.Equal(new Vector3(1000, 0.5f, 0), At("Car1"));
+        Assert.Equal(new Vector3(1000, 0.5f, 0), At("Car0"));
+        Assert.False(Shown("Car1"));
     }
 
     [Fact]
@@ -137,7 +138,7 @@ public class Jobs : Play
         Assert.Equal("Main Menu", Scene);
         Run("click Level setLevelPreference 0", "click Level getLevelPreference", "wait 0.02");
         Assert.Equal("Test", Scene);
-        Assert.Equal(new Vector3(0, 0.5f, 0), At("Car1"));
+        Assert.Equal(new Vector3(0, 0.5f, 0), At("Car0"));
     }
 
     [Fact]

@@ -9,7 +9,7 @@ public class Rules : Play
     {
         Shop(("RealAirTime", 2500));
         Run("click VehicleScript RightButtonFun", "click VehicleScript RightButtonFun", "click VehicleScript SelectButtonFun");
-        Assert.Equal(1, Pref("SlectedVehicle"));
+        Assert.Equal(0, Pref("SlectedVehicle"));
         Run("click VehicleScript BuyButton");
         Assert.Equal(500, Pref("RealAirTime"));
         Assert.False(Shown("NoMoney"));
