@@ -17,14 +17,14 @@ public class CameraPos : MonoBehaviour {
 
         // Index into Carr, read under this exact key. With nothing saved, GetInt returns 0, which
         // selects the first vehicle.
-        int SelectedVechicle = PlayerPrefs.GetInt("SlectedVehicle");
+        int selectedVehicle = PlayerPrefs.GetInt("SlectedVehicle");
         pos = transform.position;
 
         for (int i = 0; i < Carr.Length; i++)
 
         {
 
-            if (i == SelectedVechicle)
+            if (i == selectedVehicle)
 
                 target = Carr[i];
 
@@ -45,24 +45,24 @@ public class CameraPos : MonoBehaviour {
 
 
         transform.LookAt(target);
-        Vector3 fwd = transform.TransformDirection(Vector3.up);
+        Vector3 up = transform.TransformDirection(Vector3.up);
         RaycastHit hit;
 
         // Casts along the camera's local down. Only hits tagged Ground change the offsets.
-        if (Physics.Raycast(transform.position, -fwd, out hit))
+        if (Physics.Raycast(transform.position, -up, out hit))
         {
 
-            Debug.DrawRay(transform.position, -fwd * hit.distance, Color.red);
+            Debug.DrawRay(transform.position, -up * hit.distance, Color.red);
 
             if (hit.collider.gameObject.tag == "Ground")
             {
-                Debug.DrawRay(transform.position, -fwd * hit.distance, Color.cyan);
+                Debug.DrawRay(transform.position, -up * hit.distance, Color.cyan);
                 // Under 1.5 units of clearance the offsets ease toward a high offset along x. Over
                 // 6 they ease toward a low one along -z. In between they hold. Each frame closes
                 // cameraSpeed * smoothDeltaTime of the gap, e.g. 2 * 0.016 ≈ 3%.
                 if (hit.distance < 1.5f)
                     {
-                        Debug.DrawRay(transform.position, -fwd * hit.distance, Color.green);
+                        Debug.DrawRay(transform.position, -up * hit.distance, Color.green);
                         x_OffSet = Mathf.Lerp(x_OffSet, 25.9f, cameraSpeed * Time.smoothDeltaTime);
                         y_OffSet = Mathf.Lerp(y_OffSet, 20.7f, cameraSpeed * Time.smoothDeltaTime);
                         z_OffSet = Mathf.Lerp(z_OffSet, 0.18f, cameraSpeed * Time.smoothDeltaTime);
@@ -70,7 +70,7 @@ public class CameraPos : MonoBehaviour {
 
                 if (hit.distance > 6f)
                     {
-                        Debug.DrawRay(transform.position, -fwd * hit.distance, Color.green);
+                        Debug.DrawRay(transform.position, -up * hit.distance, Color.green);
                         x_OffSet = Mathf.Lerp(x_OffSet, 0, cameraSpeed * Time.smoothDeltaTime);
                         y_OffSet = Mathf.Lerp(y_OffSet, 1.16f, cameraSpeed * Time.smoothDeltaTime);
                         z_OffSet = Mathf.Lerp(z_OffSet, -15.47f, cameraSpeed * Time.smoothDeltaTime);

@@ -80,7 +80,7 @@ public class CarFixedAngle : MonoBehaviour
 
 	void RotateBalance()
 	{
-		Vector3 fwd = transform.TransformDirection(Vector3.up);
+		Vector3 up = transform.TransformDirection(Vector3.up);
 
 		if (transform.rotation.y > 3f || transform.rotation.y < -3f)
 		{
@@ -88,7 +88,7 @@ public class CarFixedAngle : MonoBehaviour
 		}
 
 		// Casts along the car's local down axis; a hit farther than 3 units counts as airborne.
-		if (Physics.Raycast(transform.position, -fwd, out hit))
+		if (Physics.Raycast(transform.position, -up, out hit))
 		{
 
 			// Air time only counts at normal speed with the controller on, so a paused game
