@@ -12,7 +12,7 @@ public class CarFixedAngle : MonoBehaviour
 	public bool isClockWisePressed;
 	public bool isAntiClockWisePressed;
 	public float speed;
-	Rigidbody rgb;
+	Rigidbody rigidBody;
 	RCC_CarControllerV3 carController;
 	public UnityEngine.UI.Text airTxt;
 	public UnityEngine.UI.Text airTextFinish;
@@ -35,7 +35,7 @@ public class CarFixedAngle : MonoBehaviour
 		explosion = GameObject.FindGameObjectWithTag("Explosion");
 		carController = GetComponent<RCC_CarControllerV3>();
 		airTime = 0;
-		rgb = GetComponent<Rigidbody>();
+		rigidBody = GetComponent<Rigidbody>();
 	}
 
 	// Update is called once per frame
@@ -67,14 +67,14 @@ public class CarFixedAngle : MonoBehaviour
 
 	void RestrictRotation()
 	{
-		if (transform.GetComponent<Transform>().rotation.y < 0)
+		if (transform.rotation.y < 0)
 		{
-		    Mathf.Lerp(transform.GetComponent<Transform>().rotation.y, 0f, 10f * Time.fixedDeltaTime);
+		    Mathf.Lerp(transform.rotation.y, 0f, 10f * Time.fixedDeltaTime);
 		}
 
-		if (transform.GetComponent<Transform>().rotation.y > 0)
+		if (transform.rotation.y > 0)
 		{
-			Mathf.Lerp(transform.GetComponent<Transform>().rotation.y, 0f, 10f * Time.fixedDeltaTime);
+			Mathf.Lerp(transform.rotation.y, 0f, 10f * Time.fixedDeltaTime);
 		}
 	}
 
@@ -153,14 +153,14 @@ public class CarFixedAngle : MonoBehaviour
 	{
 		if (coll.gameObject.tag == "ForwardBoost")
 		{
-			rgb.velocity = forwardBoost;
+			rigidBody.velocity = forwardBoost;
 			particlePosition.SetActive(true);
 			StartCoroutine(Disable());
 		}
 
 		if (coll.gameObject.tag == "UpBoost")
 		{
-			rgb.velocity = upBoost;
+			rigidBody.velocity = upBoost;
 			particlePosition.SetActive(true);
 			StartCoroutine(Disable());
 		}
@@ -171,7 +171,7 @@ public class CarFixedAngle : MonoBehaviour
 			// 10.
 			upBoost.y = 28f;
 			upBoost.z = 10f;
-			rgb.velocity = upBoost;
+			rigidBody.velocity = upBoost;
 			particlePosition.SetActive(true);
 			StartCoroutine(Disable());
 
@@ -179,7 +179,7 @@ public class CarFixedAngle : MonoBehaviour
 
 		if (coll.gameObject.tag == "SpecialBoost")
 		{
-			rgb.velocity = new Vector3(0f, 0f, 40f);
+			rigidBody.velocity = new Vector3(0f, 0f, 40f);
 			particlePosition.SetActive(true);
 			StartCoroutine(Disable());
 		}
@@ -189,11 +189,11 @@ public class CarFixedAngle : MonoBehaviour
 			// Disabling the controller also stops air-time counting. The explosion prefab comes
 			// from a tagged scene object, which must exist when Start runs.
 			carController.enabled = false;
-			GameObject explo = Instantiate(explosion, coll.gameObject.transform.position, Quaternion.identity) as GameObject;
+			GameObject explo = Instantiate(explosion, coll.gameObject.transform.position, Quaternion.identity);
 			// BomB removes the trigger's parent; BomBA below removes only the trigger object.
 			Destroy(coll.gameObject.transform.parent.gameObject);
 			isTrigger = true;
-			rgb.velocity = new Vector3(0f, 20f, 0f);
+			rigidBody.velocity = new Vector3(0f, 20f, 0f);
 			StartCoroutine(Explosion());
 			Destroy(explo, 1.5f);
 		}
@@ -201,10 +201,10 @@ public class CarFixedAngle : MonoBehaviour
 		if (coll.gameObject.tag == "BomBA")
 		{
 			carController.enabled = false;
-			GameObject explo = Instantiate(explosion, coll.gameObject.transform.position, Quaternion.identity) as GameObject;
+			GameObject explo = Instantiate(explosion, coll.gameObject.transform.position, Quaternion.identity);
 			Destroy(coll.gameObject);
 			isTrigger = true;
-			rgb.velocity = new Vector3(0f, 20f, 0f);
+			rigidBody.velocity = new Vector3(0f, 20f, 0f);
 			StartCoroutine(Explosion());
 			Destroy(explo, 1.5f);
 		}

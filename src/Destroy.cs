@@ -4,7 +4,7 @@ public class Destroy : MonoBehaviour
 {
 	public UnityEngine.UI.Text time;
 	GameObject explosion;
-	Rigidbody rgb;
+	Rigidbody rigidBody;
 	GameObject[] clone;
 
 	// Use this for initialization
