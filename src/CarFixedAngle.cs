@@ -98,14 +98,14 @@ public class CarFixedAngle : MonoBehaviour
 				if (hit.distance > 3f)
 				{
 					airTxt.gameObject.SetActive(true);
-					// Post-increment, so val is the count before this frame; one point per
+					// Post-increment, so earned is the count before this frame; one point per
 					// rendered frame, so earnings depend on frame rate.
-					int val = airTime++;
-					airTxt.text = val.ToString();
-					// AirTime is the banked total plus this run, e.g. banked 500 and val 40 give
+					int earned = airTime++;
+					airTxt.text = earned.ToString();
+					// AirTime is the banked total plus this run, e.g. banked 500 and earned 40 give
 					// 540; GameOver later copies it into RealAirTime.
 					saveTime = PlayerPrefs.GetInt("RealAirTime");   
-					PlayerPrefs.SetInt("AirTime", saveTime + val);
+					PlayerPrefs.SetInt("AirTime", saveTime + earned);
 
 					// Rotates about local X at speed degrees per second; holding both directions
 					// cancels out.

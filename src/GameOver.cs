@@ -57,11 +57,11 @@ public class GameOver : MonoBehaviour
 	/// </summary>
 	void TimeAndScore()
 	{
-		int val = PlayerPrefs.GetInt("AirTime");
-		PlayerPrefs.SetInt("RealAirTime", val);
-		lc_earnings.text = val.ToString();
+		int earnings = PlayerPrefs.GetInt("AirTime");
+		PlayerPrefs.SetInt("RealAirTime", earnings);
+		lc_earnings.text = earnings.ToString();
 		lc_time.text = PlayerPrefs.GetInt("Time").ToString() + " sec";
-		lf_earnings.text = val.ToString();
+		lf_earnings.text = earnings.ToString();
 		lf_time.text = PlayerPrefs.GetInt("Time").ToString() + " sec";
 	}
 }

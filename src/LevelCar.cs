@@ -9,14 +9,14 @@ public class LevelCar : MonoBehaviour
 	void Start () 
 	{
 		// Both keys read 0 when unset, so the first car is placed at the first spawn point.
-		int val = PlayerPrefs.GetInt("Selected");
-		int valLevel = PlayerPrefs.GetInt("WonCheckPoints");
+		int selectedCar = PlayerPrefs.GetInt("Selected");
+		int checkPoint = PlayerPrefs.GetInt("WonCheckPoints");
 			for (int i = 0; i < selectedCars.Length; i++)
 			{
-				if (i == val)
+				if (i == selectedCar)
 				{
-					selectedCars[val].SetActive(true);
-					selectedCars[val].transform.position =  levels[valLevel].transform.position;
+					selectedCars[selectedCar].SetActive(true);
+					selectedCars[selectedCar].transform.position =  levels[checkPoint].transform.position;
 				}
 			}
 	}

@@ -25,8 +25,8 @@ public class LevelManager : MonoBehaviour
     {
         // Won has already advanced Level to wonNumber + 1, so replaying steps it back; finishing
         // level 3 stores 4, and Restart sets 3.
-        int num = PlayerPrefs.GetInt("Level");
-        PlayerPrefs.SetInt("Level", num - 1);
+        int level = PlayerPrefs.GetInt("Level");
+        PlayerPrefs.SetInt("Level", level - 1);
         AdsController.instance.ShowIntertestial();
         loadingScreen.SetActive(true);
         StartCoroutine(WaitForLoading());
@@ -35,8 +35,8 @@ public class LevelManager : MonoBehaviour
 
     public void FailedRestart()
     {
-        int num = PlayerPrefs.GetInt("Level");
-        PlayerPrefs.SetInt("Level", num);
+        int level = PlayerPrefs.GetInt("Level");
+        PlayerPrefs.SetInt("Level", level);
         loadingScreen.SetActive(true);
         StartCoroutine(WaitForLoading());
         SceneManager.LoadScene("Test");
@@ -46,11 +46,11 @@ public class LevelManager : MonoBehaviour
     {
         // Level is not advanced here because Won already stored the next level. UnlockedLevel only
         // grows when this is the furthest level reached.
-        int num = PlayerPrefs.GetInt("Level");
-        int valNum = PlayerPrefs.GetInt("UnlockedLevel");
-        if (num == valNum)
+        int level = PlayerPrefs.GetInt("Level");
+        int unlockedLevel = PlayerPrefs.GetInt("UnlockedLevel");
+        if (level == unlockedLevel)
         {
-            PlayerPrefs.SetInt("UnlockedLevel", valNum + 1);
+            PlayerPrefs.SetInt("UnlockedLevel", unlockedLevel + 1);
         }
         AdsController.instance.ShowIntertestial();
         loadingScreen.SetActive(true);
@@ -65,9 +65,9 @@ public class LevelManager : MonoBehaviour
 
     public void TestRestart()
     {
-        int num = PlayerPrefs.GetInt("Level");
+        int level = PlayerPrefs.GetInt("Level");
 		AdsController.instance.ShowIntertestial();
-        PlayerPrefs.SetInt("Level", num);
+        PlayerPrefs.SetInt("Level", level);
         loadingScreen.SetActive(true);
         StartCoroutine(WaitForLoading());
         // Restores normal speed, since pausing leaves timeScale at 0.003.

@@ -27,17 +27,17 @@ public class LevelSelection : MonoBehaviour
 		for (int i = 0; i < cars.Length; i++)
 		{
 			// SlectedVehicle is the key VehicleSelection writes; an unset key selects car 0.
-			int val = PlayerPrefs.GetInt("SlectedVehicle");
-			if (i == val)
+			int selectedVehicle = PlayerPrefs.GetInt("SlectedVehicle");
+			if (i == selectedVehicle)
 			{
 				cars[i].SetActive(true);
 			}
 		}
 
-		int valLevel = PlayerPrefs.GetInt("Level");
+		int selectedLevel = PlayerPrefs.GetInt("Level");
 		for (int i = 0; i < levels.Length; i++)
 		{
-			if (i == valLevel)
+			if (i == selectedLevel)
 			{
 				for (int j = 0; j < cars.Length; j++)
 				{

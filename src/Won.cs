@@ -33,17 +33,17 @@ public class Won : MonoBehaviour
 		{
 			endTime = (int)(Time.time - startTime);
             PlayerPrefs.SetInt("Time", endTime);
-            won.text = "Finished : " + (int)(Time.time - startTime) + " secs";
+            won.text = "Finished : " + endTime + " secs";
 			timeText.SetActive(false);
 			PlayerPrefs.SetInt("LevelCanvas", 0);
             PlayerPrefs.SetInt("Level", wonNumber + 1);
-            int num = PlayerPrefs.GetInt("Level");
-            int valNum = PlayerPrefs.GetInt("UnlockedLevel"); 
+            int level = PlayerPrefs.GetInt("Level");
+            int unlockedLevel = PlayerPrefs.GetInt("UnlockedLevel"); 
             // Unlocks the next level only when this was the furthest one reached. The cap stops at
             // 10, e.g. wonNumber 2 gives Level 3, and UnlockedLevel 3 becomes 4.
-            if (num == valNum && num < 10)
+            if (level == unlockedLevel && level < 10)
             {
-                PlayerPrefs.SetInt("UnlockedLevel", valNum + 1);
+                PlayerPrefs.SetInt("UnlockedLevel", unlockedLevel + 1);
             }
             StartCoroutine(LoadingImage());
         }
