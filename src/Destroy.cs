@@ -22,8 +22,7 @@ public class Destroy : MonoBehaviour
 		if (coll.gameObject.tag == "Cars")
 		{
 			PlayerPrefs.SetInt("LevelCanvas", 1);
-			int val = int.Parse(time.text);
-			PlayerPrefs.SetInt("Time", val);
+			PlayerPrefs.SetInt("Time", int.Parse(time.text));
 		}
 	}
 
