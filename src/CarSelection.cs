@@ -24,7 +24,7 @@ public class CarSelection : MonoBehaviour
 		{
 			previousButton.SetActive(false);
 			nextButton.SetActive(true);
-			// Update re-activates the current car every frame after Deactivateall has hidden the
+			// Update re-activates the current car every frame after DeactivateAll has hidden the
 			// others.
 			cars[count].SetActive(true);
 		}
@@ -44,7 +44,7 @@ public class CarSelection : MonoBehaviour
 		}
 	}
 
-	void Deactivateall()
+	void DeactivateAll()
 	{
 		for (int i = 0; i < cars.Length; i++)
 		{
@@ -54,13 +54,13 @@ public class CarSelection : MonoBehaviour
 
 	public void NextCar()
 	{
-		Deactivateall();
+		DeactivateAll();
 		count++;
 	}
 
 	public void PreviousCar()
 	{
-		Deactivateall();
+		DeactivateAll();
 		count--;
 	}
 

@@ -9,10 +9,10 @@ public class LevelManager : MonoBehaviour
     public void LoadNewLevel(string scene)
     {
 		// Hides the Finish-tagged object, if it is active, before the scene changes.
-		GameObject waitForCar = GameObject.FindGameObjectWithTag("Finish");
-		if (waitForCar != null && waitForCar.activeSelf)
+		GameObject finish = GameObject.FindGameObjectWithTag("Finish");
+		if (finish != null && finish.activeSelf)
 		{
-			waitForCar.SetActive(false);
+			finish.SetActive(false);
 		}
         loadingScreen.SetActive(true);
         // WaitForLoading only waits. LoadScene follows on the same call, so the coroutine does not
