@@ -34,7 +34,7 @@ public class CanvasManager : MonoBehaviour
     /// </summary>
     public void LoadCanvas(GameObject canvas)
     {
-        if (canvas.gameObject.name == "Vehicle")
+        if (canvas.name == "Vehicle")
         {
             if (menu.activeSelf)
             {
@@ -48,7 +48,7 @@ public class CanvasManager : MonoBehaviour
             }
         }
 
-        if (canvas.gameObject.name == "Start Menu")
+        if (canvas.name == "Start Menu")
         {
             if (vehicle.activeSelf)
             {
@@ -61,7 +61,7 @@ public class CanvasManager : MonoBehaviour
 
         }
 
-        if (canvas.gameObject.name == "Start Menu")
+        if (canvas.name == "Start Menu")
         {
             if (level.activeSelf)
             {
@@ -74,7 +74,7 @@ public class CanvasManager : MonoBehaviour
 
         }
 
-        if (canvas.gameObject.name == "Level")
+        if (canvas.name == "Level")
         {
             if (vehicle.activeSelf)
             {
@@ -87,7 +87,7 @@ public class CanvasManager : MonoBehaviour
 
         }
 
-        if (canvas.gameObject.name == "Vehicle")
+        if (canvas.name == "Vehicle")
         {
             if (level.activeSelf)
             {

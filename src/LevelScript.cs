@@ -79,8 +79,8 @@ public class LevelScript : MonoBehaviour
     {
         for (int i = 0; i < num; i++)
         {
-            levelButton[i].transform.GetComponent<UnityEngine.UI.Image>().color = new Color(255f, 255f, 255f, 1f);
-            levelButton[i].GetComponent<UnityEngine.UI.Button>().interactable = true;
+            levelButton[i].GetComponent<UnityEngine.UI.Image>().color = new Color(255f, 255f, 255f, 1f);
+            levelButton[i].interactable = true;
             if (num > 10)
             {
                 num = 10;
